@@ -8,8 +8,7 @@ public class LevelComplete : MonoBehaviour
 {
     public void LoadNextLevel()
     { GameManager gm = GameObject.FindObjectOfType<GameManager>();
-        // Calling a coroutine method without StartCoroutine does not run its body.
-        gm.ExampleCoroutine();
+        gm.StartCoroutine(gm.ExampleCoroutine());
         SceneManager.LoadScene(2);
     }
 }

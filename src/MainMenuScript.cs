@@ -18,7 +18,7 @@ public class MainMenuScript : MonoBehaviour
     public void GoToMainMenu()
     {
         // Scene names must match the build settings exactly.
-        SceneManager.LoadScene("MainMenu");
+        SceneManager.LoadScene("Meniu");
     }
 
 

@@ -4,8 +4,7 @@ using UnityEngine.SceneManagement;
 public class PauseMenuScript : MonoBehaviour
 {
     /// <summary>
-    /// Static, so it survives scene loads; LoadMenu restores the time scale but leaves this flag as
-    /// it is.
+    /// Static, so it survives scene loads; LoadMenu clears it as Resume does.
     /// </summary>
     public static bool GameIsPaused = false;
 
@@ -50,6 +49,7 @@ public class PauseMenuScript : MonoBehaviour
     {
         // Time must be restored before leaving, or the next scene starts frozen.
         Time.timeScale = 1f;
+        GameIsPaused = false;
         SceneManager.LoadScene("Meniu");
     }
     public void QuitGame()

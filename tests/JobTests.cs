@@ -80,6 +80,7 @@ public class JobTests
     {
         Program.Start();
         Assert.StartsWith("SettingsMenu", Run("click MainMenuScript.GoToSettingsMenu"));
+        Assert.StartsWith("Meniu", Run("click MainMenuScript.GoToMainMenu"));
         Run("click MainMenuScript.QuitGame");
         Assert.True(Program.quit);
     }
@@ -94,6 +95,13 @@ public class JobTests
         Assert.Matches("timeScale 1 .* shown: $", Run("press escape", "click PauseMenuScript.Resume"));
         Run("click PauseMenuScript.QuitGame");
         Assert.True(Program.quit);
+    }
+
+    [Fact]
+    public void FirstEscapeAfterLeavingAPausedLevelPauses()
+    {
+        Assert.StartsWith("Meniu | timeScale 1", Run("press escape", "click PauseMenuScript.LoadMenu"));
+        Assert.EndsWith("shown: pause", Run("click MainMenuScript.PlayGame", "press escape"));
     }
 
     [Fact]
