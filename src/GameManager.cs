@@ -29,15 +29,11 @@ public class GameManager : MonoBehaviour
         {
             if (nume == "level1")
             { CompleteLevelUI.SetActive(true);
-                // LoadScene on the next line replaces this object, so the five-second wait never
-                // delays the switch.
-                StartCoroutine(ExampleCoroutine());
-                SceneManager.LoadScene(2);
+                StartCoroutine(ExampleCoroutine("level2"));
             }
             if (nume == "level2")
             { CompleteLevelUI.SetActive(true);
-                StartCoroutine(ExampleCoroutine());
-                SceneManager.LoadScene("Meniu");
+                StartCoroutine(ExampleCoroutine("Meniu"));
             }
             Debug.Log("You win !");
 
@@ -90,9 +86,10 @@ public class GameManager : MonoBehaviour
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
-    public IEnumerator ExampleCoroutine()
+    public IEnumerator ExampleCoroutine(string scena)
     {
         CompleteLevelUI.SetActive(true);
         yield return new WaitForSeconds(5f);
+        SceneManager.LoadScene(scena);
     }
 }

@@ -64,8 +64,9 @@ public class JobTests
     public void OnlyTheFourthGoalCompletesALevel()
     {
         Assert.StartsWith("level1", Run("enter Poarta", "enter Poarta", "enter Poarta"));
-        Assert.StartsWith("level2", Run("enter Poarta"));
-        Assert.StartsWith("Meniu", Run("enter Poarta", "enter Poarta", "enter Poarta", "enter Poarta"));
+        Assert.Matches("^level1 .* shown: complete$", Run("enter Poarta", "wait 4.9"));
+        Assert.StartsWith("level2", Run("wait 0.1"));
+        Assert.StartsWith("Meniu", Run("enter Poarta", "enter Poarta", "enter Poarta", "enter Poarta", "wait 5"));
         Assert.Equal(8, Count("Bila Eliminata !"));
     }
 
