@@ -29,11 +29,11 @@ public class GameManager : MonoBehaviour
         {
             if (nume == "level1")
             { CompleteLevelUI.SetActive(true);
-                StartCoroutine(ExampleCoroutine("level2"));
+                StartCoroutine(WaitAndLoadScene("level2"));
             }
             if (nume == "level2")
             { CompleteLevelUI.SetActive(true);
-                StartCoroutine(ExampleCoroutine("Meniu"));
+                StartCoroutine(WaitAndLoadScene("Meniu"));
             }
             Debug.Log("You win !");
 
@@ -86,7 +86,7 @@ public class GameManager : MonoBehaviour
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
-    public IEnumerator ExampleCoroutine(string scena)
+    public IEnumerator WaitAndLoadScene(string scena)
     {
         CompleteLevelUI.SetActive(true);
         yield return new WaitForSeconds(5f);

@@ -8,7 +8,7 @@ public class LevelComplete : MonoBehaviour
 {
     public void LoadNextLevel()
     { GameManager gm = GameObject.FindObjectOfType<GameManager>();
-        gm.StartCoroutine(gm.ExampleCoroutine("level2"));
+        gm.StartCoroutine(gm.WaitAndLoadScene("level2"));
         SceneManager.LoadScene(2);
     }
 }
