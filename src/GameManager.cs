@@ -20,8 +20,7 @@ public class GameManager : MonoBehaviour
 
     public void CompleteLevel()
     {
-        Scene scena = SceneManager.GetActiveScene();
-        string nume = scena.name;
+        string nume = SceneManager.GetActiveScene().name;
         Debug.Log("Bila Eliminata !");
         repetare++;
         // Only the fourth goal hit ends the level; the first three just increment repetare.
